@@ -557,7 +557,7 @@ namespace Volleyball
 
                     break;
                 case "Austin, TX":
-                    kochavaManager.AvpTour();
+                    kochavaManager.BrinonoTour();
                     AustinTXMatchs = PlayerPrefs.GetInt("AustinTXMatchs");
                     if (AustinTXMatchs < 3)
                     {

@@ -1,0 +1,1 @@
+public enum GameState { WaitServe, Playing, PointAnoted, AfterPointBreak, SetOver, GameOver }

@@ -1,0 +1,1 @@
+public enum PlayerActions { Idle, Serve }

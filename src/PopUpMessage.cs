@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PopUpMessage : MonoBehaviour
+{
+    public static PopUpMessage instance;
+    public void ShowMessage(string text) { }
+}

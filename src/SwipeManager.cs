@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SwipeManager : MonoBehaviour
+{
+    public static SwipeManager instance;
+    public Swipes Swipe;
+}

@@ -1,0 +1,1 @@
+public enum Swipes { None, Up, Down, Left, Right }

@@ -1,0 +1,3 @@
+namespace Volleyball{
+	public enum Estadio { Grupo1, Grupo2, Grupo3 }
+}

@@ -6,12 +6,14 @@ using Xunit;
 
 public class AdsTests
 {
-    /// <summary>Plays away whatever an earlier test left loaded, so the new scene starts with no ads.</summary>
+    /// <summary>A scene with the SDK's object, after playing away whatever an earlier test left loaded.</summary>
     static void NewSceneWithNoAds()
     {
         Host.NewScene();
+        Host.Add<Chartboost>();
         Chartboost.showRewardedVideo(CBLocation.Default);
         Chartboost.showInterstitial(CBLocation.Default);
+        Engine.Frame();
         SoundManager.SoundOn = true;
     }
 
@@ -49,7 +51,10 @@ public class AdsTests
         CurrencyLogic.CurrentMoney = 9999;
 
         view.Chartoboots();
+        Assert.True(AudioListener.pause);
+        Engine.Frame();
 
+        Assert.False(AudioListener.pause);
         Assert.Equal(550, PlayerPrefs.GetInt("current"));
         Assert.Equal(550, CurrencyLogic.CurrentMoney);
         Assert.Equal("50", p.currencyWin.text);
@@ -115,6 +120,9 @@ public class AdsTests
         Assert.Equal(0, PlayerPrefs.GetInt("videoPantallaCoins"));
         Assert.False(Chartboost.hasInterstitial(CBLocation.Default));
         Assert.Contains("Chartboost: interstitial shown at Default", Host.Logs);
+        Assert.False(SoundManager.SoundOn);
+        Engine.Frame();
+        Assert.True(SoundManager.SoundOn);
 
         PlayerPrefs.SetInt("current", 300);
         PlayerPrefs.SetInt("videoPantallaCoins", 2);
@@ -145,6 +153,7 @@ public class AdsTests
 
         view.CerrarMenuRecompensa();
         view.Chartoboots();
+        Engine.Frame();
         Assert.Equal(1300, PlayerPrefs.GetInt("current"));
         Assert.Equal("50", p.currencyWin.text);
         Assert.True(p.VideoCompleto.activeSelf);
@@ -168,7 +177,9 @@ public class AdsTests
     [Fact]
     public void ListenerLoadsRewardedVideoAndInterstitialOnceChartboostStarts()
     {
-        NewSceneWithNoAds();
+        Host.NewScene();
+        Chartboost.showRewardedVideo(CBLocation.Default);
+        Chartboost.showInterstitial(CBLocation.Default);
         Host.Add<ChartBoostListenerSound>();
         Host.Add<Chartboost>();
         Assert.False(Chartboost.hasRewardedVideo(CBLocation.Default));

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Chartboost ad network SDK (not the SDK): ads are "loaded" by the cache calls
- * and "played" at once by the show calls, raising the SDK's events. A Chartboost object in the
- * scene reports didInitialize(true) on its Start, as the SDK does once started.
+ * and "played" by the show calls. As the SDK does, it reports through its Chartboost object in the
+ * scene: didInitialize(true) on its Start, and what a shown ad did on its next Update.
  */
 using UnityEngine;
 
@@ -24,10 +24,16 @@ namespace ChartboostSDK
         public static event System.Action<CBLocation> didCloseRewardedVideo;
 
         private static readonly HashSet<(string, CBLocation)> loaded = new HashSet<(string, CBLocation)>();
+        private static readonly Queue<System.Action> played = new Queue<System.Action>();
 
         void Start()
         {
             didInitialize?.Invoke(true);
+        }
+
+        void Update()
+        {
+            while (played.Count > 0) played.Dequeue()();
         }
 
         public static void cacheRewardedVideo(CBLocation location) => loaded.Add(("rewarded", location));
@@ -42,15 +48,18 @@ namespace ChartboostSDK
         {
             if (!loaded.Remove(("rewarded", location))) return;
             Debug.Log("Chartboost: rewarded video shown at " + location);
-            didCompleteRewardedVideo?.Invoke(location, 0);
-            didCloseRewardedVideo?.Invoke(location);
+            played.Enqueue(() =>
+            {
+                didCompleteRewardedVideo?.Invoke(location, 0);
+                didCloseRewardedVideo?.Invoke(location);
+            });
         }
 
         public static void showInterstitial(CBLocation location)
         {
             if (!loaded.Remove(("interstitial", location))) return;
             Debug.Log("Chartboost: interstitial shown at " + location);
-            didCloseInterstitial?.Invoke(location);
+            played.Enqueue(() => didCloseInterstitial?.Invoke(location));
         }
     }
 }

@@ -139,24 +139,28 @@ namespace UnityEngine
                 Object.Destroy(go);
         }
 
+        private static readonly Dictionary<(System.Type, string, bool), MethodInfo> methods = new Dictionary<(System.Type, string, bool), MethodInfo>();
+
         /// <summary>Calls the named method, of any access, with the value when it takes one.</summary>
         internal static void Call(Component target, string method, object value = null)
         {
-            for (var t = target.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            var key = (target.GetType(), method, value != null);
+            if (!methods.TryGetValue(key, out var m))
             {
-                var m = t.GetMethods(Flags).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (value == null ? 0 : 1))
-                    ?? t.GetMethods(Flags).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == 0);
-                if (m == null) continue;
-                try
-                {
-                    var result = m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { value });
-                    if (result is IEnumerator e) StartRoutine((MonoBehaviour)target, e);
-                }
-                catch (TargetInvocationException ex)
-                {
-                    ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-                }
-                return;
+                for (var t = target.GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                    m = t.GetMethods(Flags).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (value == null ? 0 : 1))
+                        ?? t.GetMethods(Flags).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == 0);
+                methods[key] = m;
+            }
+            if (m == null) return;
+            try
+            {
+                var result = m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { value });
+                if (result is IEnumerator e) StartRoutine((MonoBehaviour)target, e);
+            }
+            catch (TargetInvocationException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
             }
         }
     }

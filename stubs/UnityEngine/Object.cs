@@ -96,7 +96,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.GetValue(c) is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
-                    else if (f.GetValue(c) is Object[] array && f.FieldType.GetElementType().IsSubclassOf(typeof(Object)))
+                    else if (f.GetValue(c) is Object[] array)
                     {
                         var copy = (Object[])array.Clone();
                         for (int i = 0; i < copy.Length; i++)

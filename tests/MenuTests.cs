@@ -44,8 +44,8 @@ public static class MenuScene
 
 public class MenuTests
 {
-    static GameManager Menu(int monedas = 1000) =>
-        Host.Build<GameManager>(g => { g.MonedasPrueba = monedas; g.intro = Host.Obj("Intro", false); }, "MainMenu");
+    static GameManager Menu() =>
+        Host.Build<GameManager>(g => { g.MonedasPrueba = 1000; g.intro = Host.Obj("Intro", false); }, "MainMenu");
 
     [Fact]
     public void MainMenuTopsUpCoinsShowsIntroOnceAndLoadsSkills()

@@ -198,6 +198,12 @@ public class GameController : MonoBehaviour
                 }
                 break;
             case GameState.AfterPointBreak:
+                if (setScore[0] + setScore[1] > actualSet)
+                {
+                    actualSet++;
+                    score[0] = score[1] = 0;
+                    scoreLabels[0].text = scoreLabels[1].text = "0";
+                }
                 gameState = GameState.WaitServe;
                 Init();
                 break;

@@ -1,1 +1,1 @@
-public enum PlayerActions { Idle, Serve }
+public enum PlayerActions { Idle, Move, Serve, Hit }

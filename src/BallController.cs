@@ -24,7 +24,6 @@ public class BallController : MonoBehaviour
             targetPosition = value;
             flightTimer = 0;
             flying = true;
-            ballMesh.GetComponent<Rigidbody>().isKinematic = true;
         }
     }
 

@@ -46,12 +46,19 @@ public static class MatchScene
 
     public static BallController Ball => BallController.instance;
 
-    public static void RunUntil(Func<bool> done, float maxSeconds = 30)
+    /// <summary>Runs frames until done; with the player on, swipes up while a serve is awaited and
+    /// plays the serve clip of whoever serves.</summary>
+    public static void RunUntil(Func<bool> done, float maxSeconds = 30, bool player = false)
     {
         for (float t = 0; !done(); t += 1f / 60f)
         {
             Assert.True(t < maxSeconds, "timed out");
+            if (player && GameController.Instance.gameState == GameState.WaitServe)
+                Input.SetTouches(new Touch { position = new Vector2(500, Time.frameCount % 2 * 400), phase = Time.frameCount % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
             Engine.Frame();
+            if (player)
+                foreach (var p in GameController.Instance.players.Where(p => p.ActualState == PlayerActions.Serve).ToList())
+                    ServeClip(p);
         }
     }
 
@@ -77,23 +84,7 @@ public static class MatchScene
         Fire(server, "Serve");
         Fire(server, "EnableServeHit");
     }
-
-    /// <summary>Plays on with the player's swipes and the serve clips until done.</summary>
-    public static void Play(Func<bool> done, float maxSeconds)
-    {
-        var gc = GameController.Instance;
-        for (float t = 0; !done(); t += 1f / 60f)
-        {
-            Assert.True(t < maxSeconds, "timed out");
-            if (gc.gameState == GameState.WaitServe)
-                Input.SetTouches(new Touch { position = new Vector2(500, Time.frameCount % 2 * 400), phase = Time.frameCount % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
-            Engine.Frame();
-            foreach (var p in gc.players.Where(p => p.ActualState == PlayerActions.Serve && PlayerController.lastPlayerHitingBall == null).ToList())
-                ServeClip(p);
-        }
-    }
 }
-
 
 public class MatchTests
 {
@@ -286,6 +277,7 @@ public class MatchTests
         Fire(server, "TakeBall");
         Assert.Same(server.anim.GetBoneTransform(HumanBodyBones.RightHand), Ball.ballMesh.parent);
         Assert.False(Ball.UpdateBallMeshPos);
+        Engine.Run(0.5f);
         Fire(server, "EnableJump");
         Fire(server, "Serve");
         Assert.Null(Ball.ballMesh.parent);
@@ -325,7 +317,7 @@ public class MatchTests
     {
         UnityEngine.Random.InitState(3);
         var gc = Build();
-        Play(() => UIControl.instance.activeWindow != 0, 1000);
+        RunUntil(() => UIControl.instance.activeWindow != 0, 1000, player: true);
         Assert.Equal(new[] { 2, 0 }, gc.SetScore);
         Assert.Equal(1, gc.ActualSet);
         Assert.Equal("You Win", PopUpMessage.instance.messageText.text);

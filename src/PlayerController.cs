@@ -113,6 +113,7 @@ public class PlayerController : MonoBehaviour
         ball.TargetPosition = target;
         ActualState = PlayerActions.Hit;
         lastPlayerHitingBall = this;
+        // With no one in action, SwitchInActionTeam takes the other team's player nearest the target.
         inAction = null;
         GameController.Instance.SwitchInActionTeam();
     }

@@ -68,6 +68,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = !AudioListener.pause;
+        public void Play() => isPlaying = true;
     }
 }

@@ -23,15 +23,11 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        private readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        private readonly Dictionary<string, int> parameters = new Dictionary<string, int>();
         private readonly Dictionary<HumanBodyBones, Transform> bones = new Dictionary<HumanBodyBones, Transform>();
 
         public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) ? (int)v : 0;
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) ? (float)v : 0;
+        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) ? v : 0;
 
         public Transform GetBoneTransform(HumanBodyBones bone)
         {
@@ -52,11 +48,10 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool isKinematic;
-        public float mass = 1;
         public Vector3 velocity;
 
-        /// <summary>A force applied over one physics step of 0.02 s.</summary>
-        public void AddForce(Vector3 force) => velocity += force * (0.02f / mass);
+        /// <summary>A force applied over one physics step of 0.02 s to a mass of 1.</summary>
+        public void AddForce(Vector3 force) => velocity += force * 0.02f;
     }
 
     public static class AudioListener

@@ -39,7 +39,6 @@ namespace UnityEngine
             Time.frameCount++;
             Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
             foreach (var b in Live())
                 if (Runs(b) && !b.started) { b.started = true; Call(b, "Start"); }
             foreach (var b in Live())

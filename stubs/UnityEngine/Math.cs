@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero => new Vector2(0, 0);
         public float magnitude => Mathf.Sqrt(x * x + y * y);
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
@@ -122,8 +121,6 @@ namespace UnityEngine
         public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
         public static float Sin(float f) => (float)System.Math.Sin(f);
         public static float Cos(float f) => (float)System.Math.Cos(f);
-        public static float Max(float a, float b) => System.Math.Max(a, b);
-        public static float Min(float a, float b) => System.Math.Min(a, b);
         public static float Clamp(float v, float min, float max) => System.Math.Clamp(v, min, max);
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Sign(float f) => f >= 0 ? 1 : -1;

@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
     }
 
@@ -21,7 +20,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -83,8 +81,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Application.Log(message, LogType.Log);
-        public static void Log(object message, Object context) => Application.Log(message, LogType.Log);
-        public static void LogError(object message) => Application.Log(message, LogType.Error);
         public static void LogError(object message, Object context) => Application.Log(message, LogType.Error);
     }
 

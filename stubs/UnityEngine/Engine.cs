@@ -18,7 +18,6 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
-            public Coroutine handle;
             public float wait;
             public int steppedFrame;
         }
@@ -51,7 +50,6 @@ namespace UnityEngine
                 {
                     WaitForSeconds => r.wait <= 0,
                     AsyncOperation op => op.isDone,
-                    Coroutine c => c.done,
                     _ => true,
                 };
                 if (ready) Step(r);
@@ -75,20 +73,17 @@ namespace UnityEngine
 
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body)
         {
-            var r = new Routine { owner = owner, body = body, handle = new Coroutine() };
+            var r = new Routine { owner = owner, body = body };
             routines.Add(r);
             Step(r);
-            return r.handle;
+            return new Coroutine();
         }
 
         private static void Step(Routine r)
         {
             r.steppedFrame = Time.frameCount;
             if (!r.owner || !r.owner.gameObject.activeInHierarchy || !r.body.MoveNext())
-            {
                 routines.Remove(r);
-                r.handle.done = true;
-            }
             else if (r.body.Current is WaitForSeconds w) r.wait = w.seconds;
         }
 

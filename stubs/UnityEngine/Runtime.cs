@@ -112,10 +112,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class Coroutine : YieldInstruction
-    {
-        internal bool done;
-    }
+    public sealed class Coroutine : YieldInstruction { }
 
     /// <summary>A scene load: done from the frame after it was asked for.</summary>
     public class AsyncOperation : YieldInstruction

@@ -43,15 +43,13 @@ public class PlayerController : MonoBehaviour
     // Slot 0 is the net player, 1 the back player.
     private List<PlayerController> MyTeamPlayers => myTeam == Team.TeamA ? GameController.Instance.PlayersTeamA : GameController.Instance.PlayersTeamB;
 
-    void Awake()
+    // Joins in Start: every Awake, GameController's included, has run by then.
+    void Start()
     {
         GameController.Instance.players.Add(this);
         MyTeamPlayers[netPlayer ? 0 : 1] = this;
-    }
-
-    void Start()
-    {
         teamMate = MyTeamPlayers[netPlayer ? 1 : 0];
+        if (teamMate) teamMate.teamMate = this;
         if (GameController.Instance.startPlayer == this)
         {
             inAction = this;

@@ -1,6 +1,6 @@
-// The match through the game's own classes: MatchScene builds the InGame scene as it is held
-// (GameController first) and plays the engine's part: touches, frames, and the serve clip's events
-// on the server's model.
+// The match through the game's own classes: MatchScene builds the InGame scene with the players
+// woken before GameController, as Unity may wake them, and plays the engine's part: touches, frames,
+// and the serve clip's events on the server's model.
 using UnityEngine;
 using Volleyball;
 using Xunit;
@@ -13,23 +13,16 @@ public static class MatchScene
         Host.NewScene();
         Torneo.nameTournamentInfo = "Clearwater, FL";
         InfoTournament.PartidoFinal = false;
-        var gc = Host.Build<GameController>(g =>
-        {
-            g.tutorialScene = tutorial;
-            g.gameOverPopUpDelay = 1;
-            g.scoreLabels = Host.Many(2, i => Host.Text("Score" + i));
-            g.scoreLabelsFinish = Host.Many(2, i => Host.Text("Finish" + i));
-            g.setScoreLabel = Host.Text("Sets");
-        });
         Host.Add<SwipeManager>();
         Host.Build<PopUpMessage>(p => { p.panel = Host.Obj("MessagePanel", false); p.messageText = Host.Text("Message"); });
         Host.Build<UIControl>(u => u.windows = Host.Many(9, i => Host.Obj("Window" + i, i == 0)));
         var mesh = Host.Obj("BallMesh");
         mesh.AddComponent<Rigidbody>();
         Host.Build<BallController>(b => b.ballMesh = mesh.transform);
+        var players = new List<PlayerController>();
         foreach (Team team in new[] { Team.TeamA, Team.TeamB })
             foreach (bool net in new[] { true, false })
-                Host.Build<PlayerController>(p =>
+                players.Add(Host.Build<PlayerController>(p =>
                 {
                     var model = Host.Obj("Model", true, p.transform);
                     model.AddComponent<PlaverAnimationEvents>();
@@ -39,8 +32,16 @@ public static class MatchScene
                     p.netPlayer = net;
                     p.transform.position = new Vector3(net ? 6 : 8, 0, team == Team.TeamA ? -1 : 1);
                     if (team == Team.TeamB) p.transform.rotation = Quaternion.Euler(0, 180, 0);
-                }, team + (net ? " net" : " back"));
-        gc.startPlayer = startTeam == Team.TeamA ? gc.PlayersTeamA[1] : gc.PlayersTeamB[1];
+                }, team + (net ? " net" : " back")));
+        var gc = Host.Build<GameController>(g =>
+        {
+            g.tutorialScene = tutorial;
+            g.gameOverPopUpDelay = 1;
+            g.scoreLabels = Host.Many(2, i => Host.Text("Score" + i));
+            g.scoreLabelsFinish = Host.Many(2, i => Host.Text("Finish" + i));
+            g.setScoreLabel = Host.Text("Sets");
+            g.startPlayer = players[startTeam == Team.TeamA ? 1 : 3];
+        });
         return gc;
     }
 
@@ -62,7 +63,7 @@ public static class MatchScene
         }
     }
 
-    public static bool AllReady() => GameController.Instance.players.All(p => p.ready);
+    public static bool AllReady() => GameController.Instance.players.Count == 4 && GameController.Instance.players.All(p => p.ready);
 
     public static void SwipeUp()
     {
@@ -106,7 +107,7 @@ public class MatchTests
     {
         UnityEngine.Random.InitState(0);
         var gc = Build();
-        var server = gc.PlayersTeamA[1];
+        var server = gc.startPlayer;
         RunUntil(AllReady);
         Assert.Equal(-10, server.transform.position.z);
         Engine.Run(1);
@@ -135,7 +136,7 @@ public class MatchTests
     {
         UnityEngine.Random.InitState(2);
         var gc = Build(Team.TeamB);
-        var server = gc.PlayersTeamB[1];
+        var server = gc.startPlayer;
         RunUntil(AllReady);
         Engine.Run(0.2f);
         Assert.Equal(GameState.WaitServe, gc.gameState);

@@ -55,7 +55,6 @@ public class MenuTournamentTests
         FreshInstall();
         PlayerPrefs.SetInt("torneosdesbloqueados", 5);
         GroupTournamentManager.EnumerandoGrupos = 3;
-        Torneo.EnumTorneos = 6;
 
         var entries = OpenList();
 

@@ -20,7 +20,6 @@ namespace Volleyball{
 
 		void Start(){
 			GroupTournamentManager.EnumerandoGrupos = 0;
-			Torneo.EnumTorneos = 1;
 			TorneosDesbloqueados = PlayerPrefs.GetInt ("torneosdesbloqueados", 1);
 
 			for(int g = 0; g < Grupos.Length; g++){

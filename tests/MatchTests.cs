@@ -33,7 +33,7 @@ public static class MatchScene
                     p.transform.position = new Vector3(net ? 6 : 8, 0, team == Team.TeamA ? -1 : 1);
                     if (team == Team.TeamB) p.transform.rotation = Quaternion.Euler(0, 180, 0);
                 }, team + (net ? " net" : " back")));
-        var gc = Host.Build<GameController>(g =>
+        return Host.Build<GameController>(g =>
         {
             g.tutorialScene = tutorial;
             g.gameOverPopUpDelay = 1;
@@ -42,7 +42,6 @@ public static class MatchScene
             g.setScoreLabel = Host.Text("Sets");
             g.startPlayer = players[startTeam == Team.TeamA ? 1 : 3];
         });
-        return gc;
     }
 
     public static BallController Ball => BallController.instance;

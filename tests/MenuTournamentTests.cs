@@ -172,5 +172,7 @@ public class MenuTournamentTests
             InfoTournament.UnlockMatchs();
             Assert.Equal(20 * matches + prize, PlayerPrefs.GetInt("current"));
         }
+        InfoTournament.UnlockMatchs();
+        Assert.Equal(20 * 5 + lastPrize, PlayerPrefs.GetInt("current"));
     }
 }

@@ -937,6 +937,7 @@ namespace Volleyball
                             CurrencyLogic.CurrentMoney = CurrencyLogic.CurrentMoney + Torneo.prizeInfo;
                             PlayerPrefs.SetInt("current", CurrencyLogic.CurrentMoney);
 
+                            TournamentManager.TorneosDesbloqueados = TournamentManager.TorneosDesbloqueados + 1;
                             PlayerPrefs.SetInt("torneosdesbloqueados", TournamentManager.TorneosDesbloqueados);
                         }
                     }

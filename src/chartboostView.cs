@@ -154,6 +154,17 @@ public class chartboostView : MonoBehaviour {
 		SoundManager.SoundOn = true;
 	}
 
+	// Called when an interstitial has been dismissed, by closing or by clicking it
+	void didCloseInterstitial(CBLocation location){
+
+		SoundManager.SoundOn = true;
+	}
+
+	void didClickInterstitial(CBLocation location){
+
+		SoundManager.SoundOn = true;
+	}
+
 	#endregion
 
 
@@ -176,15 +187,19 @@ public class chartboostView : MonoBehaviour {
 	/// reach an enabled view.
 	/// </summary>
 	void OnEnable()	{
-		// Listen to Rewarded Video-related events
+		// Listen to Rewarded Video and Interstitial events
 		Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
 		Chartboost.didCloseRewardedVideo += didCloseRewardedVideo;
+		Chartboost.didCloseInterstitial += didCloseInterstitial;
+		Chartboost.didClickInterstitial += didClickInterstitial;
 	}
 	
 	void OnDisable(){
-		// Remove Rewarded Video event handlers
+		// Remove Rewarded Video and Interstitial event handlers
 		Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 		Chartboost.didCloseRewardedVideo -= didCloseRewardedVideo;
+		Chartboost.didCloseInterstitial -= didCloseInterstitial;
+		Chartboost.didClickInterstitial -= didClickInterstitial;
 	}
 	#endregion
 }

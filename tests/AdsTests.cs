@@ -67,6 +67,9 @@ public class AdsTests
         Assert.True(Chartboost.hasInterstitial(CBLocation.Default));
         view.ChartobootsInter();
         Assert.False(Chartboost.hasInterstitial(CBLocation.Default));
+        Assert.True(AudioListener.pause);
+        Engine.Frame();
+        Assert.False(AudioListener.pause);
     }
 
     [Fact]

@@ -389,6 +389,8 @@ public class customplayer : MonoBehaviour
 				PlayerPrefs.SetInt ("skinprefmale", cambiadorSkinMale);
 				cambiadorSkinMale = PlayerPrefs.GetInt ("skinprefmale");
 				SkinMaterialMale.SetTexture ("_MainTex", SkinMale [cambiadorSkinMale]);
+				PlayerPrefs.SetInt ("outprefmale", cambiadorOutfitMale);
+				cambiadorOutfitMale = PlayerPrefs.GetInt ("outprefmale");
 
 			} else {
 
@@ -399,6 +401,8 @@ public class customplayer : MonoBehaviour
 				PlayerPrefs.SetInt ("skinprefemale", cambiadorSkinFemale);
 				cambiadorSkinFemale = PlayerPrefs.GetInt ("skinprefemale");
 				SkinMaterialFemale.SetTexture ("_MainTex", SkinFemale [cambiadorSkinFemale]);
+				PlayerPrefs.SetInt ("outprefemale", cambiadorOutfitFemale);
+				cambiadorOutfitFemale = PlayerPrefs.GetInt ("outprefemale");
 			}
 
 
@@ -2116,6 +2120,9 @@ public class customplayer : MonoBehaviour
 				prizeSkin = 0;
 			}
 
+		} else {
+			TextAccess.text = "*Owned";
+			prizeSkin = 0;
 		}
 
 	}
@@ -2438,7 +2445,8 @@ public class customplayer : MonoBehaviour
 				buyPromotion.SetActive(false);
 				break;
 			case "acepted": // acept Promotion
-				playerMale.SetActive(true);
+				playerMale.SetActive(Genero == false);
+				playerFemale.SetActive(Genero);
 				CurrentText.text = CurrencyLogic.CurrentMoney.ToString();
 				CurrencyInsufficient.SetActive (false);
 				buyPromotion.SetActive(false);

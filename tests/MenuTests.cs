@@ -218,8 +218,11 @@ public class MenuTests
         c.changeOutfit(false);
         Assert.Same(c.OutfitMale[10], c.OutfitMaterialMale.GetTexture("_MainTex"));
         Shows("*Owned", "PURCHASED");
-        c.saveChangesAndClose();
+        c.saveChanges();
         Assert.Equal(10, PlayerPrefs.GetInt("outprefmale"));
+        c.changeOutfit(true);
+        c.saveChangesAndClose();
+        Assert.Equal(0, PlayerPrefs.GetInt("outprefmale"));
         c.GotoStoreCurrency();
         Assert.Equal("BuyCurrentMenu", Host.Scene);
     }

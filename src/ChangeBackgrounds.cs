@@ -38,9 +38,7 @@ public class ChangeBackgrounds : MonoBehaviour
 		// block runs.
 		if (Torneo.nameTournamentInfo == "Clearwater, FL")
 		{
-			// A local alias; the lose image gets the same sprite as the six win images, assigned
-			// last.
-			Image loseImage = this.imageLose;
+			// The lose image gets the same sprite as the six win images, assigned last.
 			Sprite sprite = this.backgrounds[0];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -48,11 +46,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Milwaukee, WI")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[1];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -60,11 +57,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "San Diego, CA")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[2];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -72,11 +68,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Austin, TX")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[3];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -84,11 +79,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Seattle, WA")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[4];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -96,11 +90,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "San Francisco, CA")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[5];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -108,11 +101,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "NYC, NY")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[6];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -120,11 +112,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Chicago, IL")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[7];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -132,11 +123,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Huntington Beach, CA")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[8];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -144,11 +134,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Hermosa Beach, CA")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[9];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -156,11 +145,10 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		if (Torneo.nameTournamentInfo == "Manhattan Beach, CA")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[10];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -168,13 +156,12 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 		// Five round names map to one index, so every Copa round shows backgrounds[11]; for
 		// example, "Copa Semifinals" and "Copa Finals" both give the same picture.
 		if (Torneo.nameTournamentInfo == "Copa Round 1" || Torneo.nameTournamentInfo == "Copa Round 2" || Torneo.nameTournamentInfo == "Copa Quarterfinals" || Torneo.nameTournamentInfo == "Copa Semifinals" || Torneo.nameTournamentInfo == "Copa Finals")
 		{
-			Image loseImage = this.imageLose;
 			Sprite sprite = this.backgrounds[11];
 			this.imageWin.sprite = sprite;
 			this.imageWinTournamentOne.sprite = sprite;
@@ -182,7 +169,7 @@ public class ChangeBackgrounds : MonoBehaviour
 			this.imageWinTournamentThree.sprite = sprite;
 			this.imageWinSemiFinal.sprite = sprite;
 			this.imageWinFinal.sprite = sprite;
-			loseImage.sprite = sprite;
+			this.imageLose.sprite = sprite;
 		}
 	}
 }

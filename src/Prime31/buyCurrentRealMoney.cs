@@ -4,7 +4,6 @@
  * amount, and buyCoins("yescoins") passes the stored id to the storekitManager. Those calls must
  * come in that order.
  */
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,13 +19,12 @@ namespace Prime31
         /// </summary>
         public static string TempProduct;
         private int _coins;
-        private static Dictionary<string, int> bi;
 
         private void Update()
         {
             // The balance is rewritten every frame, so credits made elsewhere show up without a
             // notification.
-            CurrentText.text = global::CurrencyLogic.CurrentMoney.ToString("N0");
+            CurrentText.text = CurrencyLogic.CurrentMoney.ToString("N0");
         }
 
         public void IdProduct(string Product)
@@ -46,8 +44,7 @@ namespace Prime31
             {
                 case "buycoins":
                     BuySuccefull.SetActive(true);
-                    var temp = _coins;
-                    cantCurrencyBuy.text = "Confirm purchase of\n " + temp.ToString("N0") + " Coins?";
+                    cantCurrencyBuy.text = "Confirm purchase of\n " + _coins.ToString("N0") + " Coins?";
                     break;
 
                 case "yescoins":
@@ -56,7 +53,7 @@ namespace Prime31
                     BuySuccefull.SetActive(false);
                     // An active object tagged StoreKit that carries a storekitManager must exist
                     // in the scene.
-                    var storeObj = GameObject.FindWithTag("StoreKit").GetComponent<global::storekitManager>();
+                    var storeObj = GameObject.FindWithTag("StoreKit").GetComponent<storekitManager>();
                     storeObj.BuyConsumible(TempProduct);
                     break;
                 case "nocoins":

@@ -31,7 +31,6 @@ namespace Volleyball
         public Text TextDebug;
         public GameObject intro;
         int showIntro;
-        private static Dictionary<string, int> bc;
 
 
         void Awake()

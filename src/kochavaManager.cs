@@ -62,11 +62,10 @@ public class kochavaManager : MonoBehaviour {
 		Debug.Log(json);
 
 		var flurry = MonoSingleton<Flurry>.Instance;
-		string str = "event";
-		Dictionary<string,string> str2 = new Dictionary<string,string>();
-		str2.Add ("Purchasing", myName);
+		Dictionary<string,string> parameters = new Dictionary<string,string>();
+		parameters.Add ("Purchasing", myName);
 		// Flurry gets a single event called "event" whose one parameter names the action.
-		flurry.LogEvent (str, str2);
+		flurry.LogEvent ("event", parameters);
 
 	}
 
@@ -83,10 +82,9 @@ public class kochavaManager : MonoBehaviour {
 		Debug.Log(json);
 
 		var flurry = MonoSingleton<Flurry>.Instance;
-		string str = "event";
-		Dictionary<string,string> str2 = new Dictionary<string,string>();
-		str2.Add ("SkillSelect", mySkill);
-		flurry.LogEvent (str, str2);
+		Dictionary<string,string> parameters = new Dictionary<string,string>();
+		parameters.Add ("SkillSelect", mySkill);
+		flurry.LogEvent ("event", parameters);
 	}
 
 	/// <summary>
@@ -106,10 +104,9 @@ public class kochavaManager : MonoBehaviour {
 		Debug.Log(json);
 
 		var flurry = MonoSingleton<Flurry>.Instance;
-		string str = "event";
-		Dictionary<string,string> str2 = new Dictionary<string,string>();
-		str2.Add ("ItemBuy", myItem);
-		flurry.LogEvent (str, str2);
+		Dictionary<string,string> parameters = new Dictionary<string,string>();
+		parameters.Add ("ItemBuy", myItem);
+		flurry.LogEvent ("event", parameters);
 	}
 
 	public static void TapBRINONOMenu()
@@ -131,10 +128,9 @@ public class kochavaManager : MonoBehaviour {
 		Debug.Log(json);
 
 		var flurry = MonoSingleton<Flurry>.Instance;
-		string str = "event";
-		Dictionary<string,string> str2 = new Dictionary<string,string>();
-		str2.Add ("BrinonoFeed", "Tap");
-		flurry.LogEvent (str, str2);
+		Dictionary<string,string> parameters = new Dictionary<string,string>();
+		parameters.Add ("BrinonoFeed", "Tap");
+		flurry.LogEvent ("event", parameters);
 	}
 
 	/// <summary>

@@ -33,31 +33,31 @@ public class CustomAleatorio : MonoBehaviour {
 	private void ChangeSkin(){
 		// Range with int arguments excludes the upper bound, so indexes run 0 to 2 and both skin
 		// arrays need at least three entries.
-		int num = UnityEngine.Random.Range (0, 3);
-		SkinMaterialMale.SetTexture ("_MainTex", SkinMale [num]);
+		int maleSkin = UnityEngine.Random.Range (0, 3);
+		SkinMaterialMale.SetTexture ("_MainTex", SkinMale [maleSkin]);
 
-		int num1 = UnityEngine.Random.Range (0, 3);
-		SkinMaterialFemale.SetTexture ("_MainTex", SkinFemale [num1]);
+		int femaleSkin = UnityEngine.Random.Range (0, 3);
+		SkinMaterialFemale.SetTexture ("_MainTex", SkinFemale [femaleSkin]);
 	}
 
 	private void ChangeOutfit(){
-		int num = UnityEngine.Random.Range (0, 9);
-		OutfitMaterialMale.SetTexture ("_MainTex", OutfitMale [num]);
+		int maleOutfit = UnityEngine.Random.Range (0, 9);
+		OutfitMaterialMale.SetTexture ("_MainTex", OutfitMale [maleOutfit]);
 
 		// One index serves both the female outfit and the top so they stay a matching set; both
 		// arrays need nine entries.
-		int num1 = UnityEngine.Random.Range (0, 9);
-		OutfitMaterialFemale.SetTexture ("_MainTex", OutfitFemale [num1]);
-		OutfitMaterialFemaleTop.SetTexture ("_MainTex", OutfitFemaleTop [num1]);
+		int femaleOutfit = UnityEngine.Random.Range (0, 9);
+		OutfitMaterialFemale.SetTexture ("_MainTex", OutfitFemale [femaleOutfit]);
+		OutfitMaterialFemaleTop.SetTexture ("_MainTex", OutfitFemaleTop [femaleOutfit]);
 	}
 
 	private void ChangeHair(){
-		int num = UnityEngine.Random.Range (0, 4);
+		int hair = UnityEngine.Random.Range (0, 4);
 
 		for (int i = 0; i<HairsFemale.Length; i++) {
 			HairsFemale[i].SetActive(false);
 		}
 
-		HairsFemale[num].SetActive (true);
+		HairsFemale[hair].SetActive (true);
 	}
 }

@@ -36,11 +36,11 @@ public class PlaverAnimationEvents : MonoBehaviour
 
     public void EnableBallBlocking (int b)
     {
-        SendMessageUpwards("EnableBallBloking", b == 0 ? false : true);
+        SendMessageUpwards("EnableBallBloking", b != 0);
     }
 
     public void EnableCanAttackNow(int b)
     {
-        SendMessageUpwards("CanAttackNow", b == 0 ? false : true);
+        SendMessageUpwards("CanAttackNow", b != 0);
     }
 }

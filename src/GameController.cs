@@ -36,7 +36,7 @@ public class GameController : MonoBehaviour
     public UnityEngine.UI.Text[] scoreLabelsFinish;
     public UnityEngine.UI.Text setScoreLabel;
 
-    private bool t = false;
+    private bool touchBegan = false;
 
     public PlayerController startPlayer;
 
@@ -160,7 +160,7 @@ public class GameController : MonoBehaviour
         #endregion
 
         if (Input.touches.Length > 0)
-            t = Input.touches[0].phase == TouchPhase.Began;
+            touchBegan = Input.touches[0].phase == TouchPhase.Began;
 
         switch (gameState)
         {

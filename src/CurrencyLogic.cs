@@ -87,7 +87,7 @@ public class CurrencyLogic : MonoBehaviour {
 	
 	void Update () {
 		DesactivarItems ();
-		CurrentText.text = string.Empty + CurrentMoney.ToString();
+		CurrentText.text = CurrentMoney.ToString();
 
 	}
 	
@@ -126,10 +126,9 @@ public class CurrencyLogic : MonoBehaviour {
 		}
 	}
 	public void HairSeleccion(int change) {
-		int controlador = change;
 		// Only 1 is handled. A generoFinal of 0 shows the first Male hair sprite and any other
 		// value shows the first Female one; other values of change do nothing.
-		switch (controlador) 
+		switch (change) 
 		{
 		case 1:
 			if(customplayer.generoFinal == 0){
